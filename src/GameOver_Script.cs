@@ -60,7 +60,7 @@ public class GameOver_Script : MonoBehaviour {
 		// Minutes are shown unpadded and seconds padded to two digits: 3 and 7 show as "3:07".
 		string minutes_string = string.Format("{0:0}:{1:00}", Horse_Run.minutes, Horse_Run.seconds);
          
-		GUI.Label(new Rect(scale.x + 325,scale.y+280,500,90),""+minutes_string);
+		GUI.Label(new Rect(scale.x + 325,scale.y+280,500,90),minutes_string);
 		
 		GUI.Label(new Rect(scale.x + 325,scale.y+430,500,90),""+Horse_Run.isFalutValue);		
 		
